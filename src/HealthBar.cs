@@ -1,0 +1,54 @@
+using System;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using UnityRuntimeServices = UnityScript.Lang.UnityRuntimeServices;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class HealthBar : MonoBehaviour
+{
+	public Texture2D healthBG;
+	
+	public Texture2D healthFG;
+	
+	public float currentHealth = (float) 0;
+	
+	public float sideMargins = (float) 0;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void OnGUI()
+	{
+		float width = 0f;
+		// The fill width is the background width less a margin on each side, e.g. a 200 px
+		// background with 10 px margins gives 180.
+		width = (float) healthBG.width - sideMargins * (float) 2;
+		// Health is clamped to 0..100 here, so values pushed outside that range by other scripts
+		// are pulled back before drawing.
+		currentHealth = Mathf.Min((float) 100, Mathf.Max(currentHealth, (float) 0));
+		// At 50 health and a 180 px width the inner group is 90 px wide, which clips the
+		// foreground to half.
+		float setWidth = currentHealth / (float) 100 * width;
+		int pos = 20;
+		// The outer group sits 20 px from the top and right edges of the screen, sized to the
+		// background texture.
+		GUI.BeginGroup(new Rect((float) Screen.width - (float) healthBG.width - (float) pos, (float) pos, (float) healthBG.width, (float) healthBG.height));
+		// The inner group is centred in the background and its width alone shows the health.
+		GUI.BeginGroup(new Rect((float) (healthBG.width - width) / (float) 2, (float) ((healthBG.height - healthFG.height) / 2), setWidth, (float) healthFG.height));
+		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) healthFG.width, (float) healthFG.height), healthFG);
+		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) healthBG.width, (float) healthBG.height), healthBG);
+		GUI.EndGroup();
+		GUI.EndGroup();
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using UnityRuntimeServices = UnityScript.Lang.UnityRuntimeServices;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class TouchTransferOut : MonoBehaviour
+{
+	public GameObject sceneTransition;
+	
+	/// <summary>
+	/// Any collider entering starts the transfer out, with no filter.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider other)
+	{(sceneTransition.GetComponent(typeof(SceneTransition)) as SceneTransition).TransferOut(); }
+	
+	public virtual void Main()
+	{
+	}
+}
