@@ -34,18 +34,7 @@ public class SceneTransition : MonoBehaviour
 	
 	public virtual void TransferIn()
 	{
-		// Each overworld child fades out; children without FadeOverTime throw and are only logged.
-		foreach (Transform child in overWorld.transform)
-		{
-			
-			try
-			{
-				StartCoroutine_Auto((child.gameObject.GetComponent(typeof(FadeOverTime)) as FadeOverTime).Fade());
-			}catch (Exception)
-			{
-				Debug.Log(child.gameObject + " does not have a transparent texture or FadeOverTime is not setup!");
-			}
-		}
+		FadeOverWorld(false);
 		StartCoroutine_Auto((overWorldCharacter.GetComponent(typeof(FadeOverTime)) as FadeOverTime).Fade());
 		// Children of this object are activated before their ScaleUp starts, since coroutines need
 		// an active object.
@@ -90,6 +79,60 @@ public class SceneTransition : MonoBehaviour
 		(overWorldCharacter.GetComponent(typeof(PlayerControls)) as PlayerControls).enabled = false;
 		// Set last so Update only checks the kid character after it has been activated.
 		startScene = true;
+	}
+	
+	/// <summary>
+	/// The reverse of TransferIn. PlayerControls is off only between TransferIn and TransferOut, so
+	/// it acts once for each TransferIn and later calls change nothing.
+	/// </summary>
+	public virtual void TransferOut()
+	{
+		PlayerControls playerControls = overWorldCharacter.GetComponent(typeof(PlayerControls)) as PlayerControls;
+		if (playerControls.enabled) return;
+		FadeOverWorld(true);
+		StartCoroutine_Auto((overWorldCharacter.GetComponent(typeof(FadeOverTime)) as FadeOverTime).Fill());
+		foreach (Transform child in transform)
+		{
+			try
+			{
+				StartCoroutine_Auto((child.gameObject.GetComponent(typeof(ScaleOverTime)) as ScaleOverTime).ScaleDown());
+			}catch (Exception)
+			{
+				
+			}
+		}
+		try
+		{
+			StartCoroutine_Auto((kidCharacter.GetComponent(typeof(FadeOverTime)) as FadeOverTime).Fade());
+		}catch (Exception)
+		{
+			
+		}
+		// DelayedEnable still targets the kid from TransferIn: the kid is switched off after its
+		// delay, and Update then switches this object off.
+		StartCoroutine_Auto((gameObject.GetComponent(typeof(DelayedEnable)) as DelayedEnable).Deactivate());
+		StartCoroutine_Auto((cam.GetComponent(typeof(CameraSwoop)) as CameraSwoop).SwoopOut());
+		playerControls.enabled = true;
+	}
+	
+	/// <summary>
+	/// Each overworld child fades out, or fills in when fill is set; children without FadeOverTime
+	/// throw and are only logged.
+	/// </summary>
+	private void FadeOverWorld(bool fill)
+	{
+		foreach (Transform child in overWorld.transform)
+		{
+			
+			try
+			{
+				FadeOverTime fader = child.gameObject.GetComponent(typeof(FadeOverTime)) as FadeOverTime;
+				StartCoroutine_Auto(fill ? fader.Fill() : fader.Fade());
+			}catch (Exception)
+			{
+				Debug.Log(child.gameObject + " does not have a transparent texture or FadeOverTime is not setup!");
+			}
+		}
 	}
 	
 	public virtual void Main()
