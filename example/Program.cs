@@ -3,6 +3,7 @@
 // part and no more: the player's keys and clicks, and the contacts the physics engine would report.
 // Everything it prints is what the scripts computed.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -95,7 +96,7 @@ Console.WriteLine("   kid's controls on: " + ((Behaviour) kid.GetComponent(typeo
 	+ ", overworld controls on: " + ((Behaviour) character.GetComponent(typeof(PlayerControls))).enabled);
 
 Console.WriteLine("4. The bath");
-System.Collections.Generic.HashSet<GameObject> touched = new System.Collections.Generic.HashSet<GameObject>();
+HashSet<GameObject> touched = new HashSet<GameObject>();
 for (int frame = 1; healthBar.currentHealth > 0 && frame <= 6000; frame++)
 {
 	// The player swings the kid left and right, a second each way.
