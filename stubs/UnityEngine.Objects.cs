@@ -99,7 +99,6 @@ namespace UnityEngine
 			foreach (Transform child in transform) Destroy(child.gameObject);
 			transform.parent = null;
 			Engine.objects.Remove(this);
-			destroyed = true;
 		}
 	}
 
