@@ -52,9 +52,9 @@ public class CameraSwoop : MonoBehaviour {
 				(gameObject.GetComponent(typeof(SmoothLookAt)) as SmoothLookAt).enabled = true;
 				(gameObject.GetComponent(typeof(SmoothLookAt)) as SmoothLookAt).target = kidObject.transform;
 				}
-			// i grows by swoopTime/swoopSteps per wait; with the defaults, 0.05 every 0.05
-			// seconds, so the lerp ends near the target rather than at it.
-			i += swoopTime/swoopSteps;
+			// i grows by 1/swoopSteps per wait of swoopTime/swoopSteps, so the swoop lasts
+			// swoopTime and the lerp ends near the target rather than at it.
+			i += 1/swoopSteps;
 			}	
 		(gameObject.GetComponent(typeof(SmoothLookAt)) as SmoothLookAt).enabled = false;
 		// Set at the end so the failsafe finishes the move to the exact position.
@@ -72,7 +72,7 @@ public class CameraSwoop : MonoBehaviour {
 				(gameObject.GetComponent(typeof(SmoothLookAt)) as SmoothLookAt).enabled = true;
 				(gameObject.GetComponent(typeof(SmoothLookAt)) as SmoothLookAt).target = overheadLookTarget.transform;
 				}	
-			i += swoopTime/swoopSteps;
+			i += 1/swoopSteps;
 			}	
 		(gameObject.GetComponent(typeof(SmoothLookAt)) as SmoothLookAt).enabled = false;
 		movementFailed = true;

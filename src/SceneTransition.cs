@@ -109,9 +109,11 @@ public class SceneTransition : MonoBehaviour
 			
 		}
 		// DelayedEnable still targets the kid from TransferIn: the kid is switched off after its
-		// delay, and Update then switches this object off.
+		// delay, and Update then switches this object off. That can come before the swoop ends, so
+		// the swoop runs on the camera.
 		StartCoroutine_Auto((gameObject.GetComponent(typeof(DelayedEnable)) as DelayedEnable).Deactivate());
-		StartCoroutine_Auto((cam.GetComponent(typeof(CameraSwoop)) as CameraSwoop).SwoopOut());
+		CameraSwoop swoop = cam.GetComponent(typeof(CameraSwoop)) as CameraSwoop;
+		swoop.StartCoroutine_Auto(swoop.SwoopOut());
 		playerControls.enabled = true;
 	}
 	

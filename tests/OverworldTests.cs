@@ -71,8 +71,10 @@ public class OverworldTests : EngineTest
 		Assert.True(Get<FadeOverTime>(scene.kid).filled);
 		Assert.InRange(scene.tub.transform.localScale.x, 2, 2.8f);
 		Assert.False(Get<ThirdPersonCamera>(scene.kid).enabled);
+		// The swoop takes swoopTime, 5 s: after 1.5 s the camera is about a quarter of the way down.
+		Assert.InRange(scene.cam.transform.position.y, 29, 33);
 
-		Engine.Run(4);
+		Engine.Run(5);
 		Assert.Equal(scene.followCamera.transform.position, scene.cam.transform.position);
 		Assert.True(Get<ThirdPersonCamera>(scene.kid).enabled);
 		Assert.True(Get<ThirdPersonController>(scene.kid).enabled);

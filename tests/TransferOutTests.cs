@@ -18,7 +18,7 @@ public class TransferOutTests : EngineTest
 		bar.currentHealth = 10;
 		Engine.Step();
 		Get<SceneTransition>(scene.transition).TransferIn();
-		Engine.Run(6);
+		Engine.Run(6.5f);
 		Assert.True(Get<LeftRightController>(scene.kid).enabled);
 	}
 
@@ -34,6 +34,7 @@ public class TransferOutTests : EngineTest
 		Assert.InRange(Alpha(scene.kid), 0, 0.051f);
 		Assert.InRange(scene.tub.transform.localScale.x, 1.2f, 2);
 		Assert.True(scene.kid.activeSelf);
+		Assert.InRange(scene.cam.transform.position.y, 10, 14);
 
 		// A second call would start the fill again from 0.
 		transition.TransferOut();
@@ -43,6 +44,7 @@ public class TransferOutTests : EngineTest
 		Assert.False(scene.kid.activeSelf);
 		Engine.Step();
 		Assert.False(scene.transition.activeSelf);
+		Engine.Run(1.5f);
 		Assert.Equal(scene.overheadCamera.transform.position, scene.cam.transform.position);
 	}
 
@@ -125,7 +127,7 @@ public class TransferOutTests : EngineTest
 	private void AssertLeft()
 	{
 		Assert.True(Get<PlayerControls>(scene.character).enabled);
-		Engine.Run(6);
+		Engine.Run(6.5f);
 		Assert.True(Get<FadeOverTime>(scene.ground).filled);
 		Assert.False(scene.kid.activeSelf);
 		Assert.False(scene.transition.activeSelf);
