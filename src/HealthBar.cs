@@ -40,10 +40,10 @@ public class HealthBar : MonoBehaviour
 		// The outer group sits 20 px from the top and right edges of the screen, sized to the
 		// background texture.
 		GUI.BeginGroup(new Rect((float) Screen.width - (float) healthBG.width - (float) pos, (float) pos, (float) healthBG.width, (float) healthBG.height));
+		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) healthBG.width, (float) healthBG.height), healthBG);
 		// The inner group is centred in the background and its width alone shows the health.
 		GUI.BeginGroup(new Rect((float) (healthBG.width - width) / (float) 2, (float) ((healthBG.height - healthFG.height) / 2), setWidth, (float) healthFG.height));
 		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) healthFG.width, (float) healthFG.height), healthFG);
-		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) healthBG.width, (float) healthBG.height), healthBG);
 		GUI.EndGroup();
 		GUI.EndGroup();
 	}

@@ -106,14 +106,16 @@ public class BathTests : EngineTest
 	public void TheHealthBarShowsTheClampedHealthAsItsInnerWidth(float health, float width)
 	{
 		HealthBar bar = Make("HealthBar", typeof(HealthBar)).GetComponent(typeof(HealthBar)) as HealthBar;
-		bar.healthBG = new Texture2D(200, 40);
-		bar.healthFG = new Texture2D(180, 20);
+		bar.healthBG = new Texture2D(200, 40) { name = "BG" };
+		bar.healthFG = new Texture2D(180, 20) { name = "FG" };
 		bar.sideMargins = 10;
 		bar.currentHealth = health;
 		Engine.Step();
 		Assert.Equal(Math.Clamp(health, 0, 100), bar.currentHealth);
+		// The background fills the outer group, under the clipped foreground.
+		Assert.Equal(new[] { "Group", "BG", "Group", "FG" }, GUI.drawn.Select(d => d.text ?? d.kind));
 		Assert.Equal(new Rect(1024 - 200 - 20, 20, 200, 40), GUI.drawn[0].rect);
-		Assert.Equal(new Rect(10, 10, width, 20), GUI.drawn[1].rect);
+		Assert.Equal(new Rect(10, 10, width, 20), GUI.drawn[2].rect);
 	}
 
 	[Fact]
