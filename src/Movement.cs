@@ -43,9 +43,9 @@ public class Movement : MonoBehaviour {
 		rigidbody.velocity = velocity;
 		
 		// Requires a FadeOverTime on the same object; once its fade completes the object is
-		// removed, with sound about four times in ten.
+		// removed, with sound about four times in ten, played from a point so it outlasts the object.
 		if ((gameObject.GetComponent(typeof(FadeOverTime)) as FadeOverTime).faded == true) {
-			if (Random.value > 0.6f) audio.Play();
+			if (Random.value > 0.6f) AudioSource.PlayClipAtPoint(audio.clip, transform.position, audio.volume);
 			Destroy(gameObject);
 			}
 	}

@@ -14,6 +14,7 @@ namespace UnityEngine
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		private static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		private static readonly Queue<Event> events = new Queue<Event>();
+		internal static readonly List<(Object obj, float time)> destroyAt = new List<(Object, float)>();
 		private static int frame;
 
 		public static void Reset()
@@ -21,6 +22,7 @@ namespace UnityEngine
 			objects.Clear();
 			coroutines.Clear();
 			events.Clear();
+			destroyAt.Clear();
 			Input.held.Clear();
 			Input.pressed.Clear();
 			GUI.NewPass();
@@ -53,6 +55,8 @@ namespace UnityEngine
 				foreach (Coroutine routine in coroutines.ToArray())
 					if (coroutines.Contains(routine) && frame >= routine.resumeFrame && Time.time >= routine.resumeAt) Resume(routine);
 				Move();
+				foreach (var pending in destroyAt.ToArray())
+					if (Time.time >= pending.time && destroyAt.Remove(pending) && pending.obj) Object.Destroy(pending.obj);
 				events.Enqueue(new Event { type = EventType.Repaint });
 				while (events.Count > 0)
 				{

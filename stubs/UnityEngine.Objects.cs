@@ -32,6 +32,9 @@ namespace UnityEngine
 			obj.destroyed = true;
 			Engine.StopCoroutines();
 		}
+
+		/// <summary>Destroys obj in the first frame that ends t seconds from now.</summary>
+		public static void Destroy(Object obj, float t) { Engine.destroyAt.Add((obj, Time.time + t)); }
 	}
 
 	public sealed class GameObject : Object

@@ -203,20 +203,38 @@ namespace UnityEngine
 		public bool isTrigger;
 	}
 
-	/// <summary>No sound: a play lasts clipLength seconds, and playCount tells how often it started.</summary>
+	/// <summary>No sound: a play lasts its clip's length, and playCount tells how often it started.</summary>
 	public class AudioSource : Component
 	{
-		public float clipLength = 1;
+		public AudioClip clip = new AudioClip();
+		public float volume = 1;
 		public int playCount;
 		private float playedAt;
 
-		public bool isPlaying { get { return playCount > 0 && Time.time < playedAt + clipLength; } }
+		public bool isPlaying { get { return playCount > 0 && Time.time < playedAt + clip.length; } }
 
 		public void Play()
 		{
 			playCount++;
 			playedAt = Time.time;
 		}
+
+		/// <summary>Plays clip from a new object at position, which is destroyed once the clip ends.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
+		{
+			GameObject player = new GameObject("One shot audio");
+			player.transform.position = position;
+			AudioSource source = player.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.volume = volume;
+			source.Play();
+			Object.Destroy(player, clip.length);
+		}
+	}
+
+	public class AudioClip : Object
+	{
+		public float length = 1;
 	}
 
 	public class Animator : Component

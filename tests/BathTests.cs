@@ -97,6 +97,8 @@ public class BathTests : EngineTest
 		fader.StartCoroutine(fader.Fade());
 		Engine.Run(1.5f);
 		Assert.DoesNotContain(bubble, Engine.objects);
+		// With this seed the roll plays the sound, which outlasts the bubble.
+		Assert.Contains(Engine.objects, o => (o.GetComponent(typeof(AudioSource)) as AudioSource)?.isPlaying == true);
 	}
 
 	[Theory]
