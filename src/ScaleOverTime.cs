@@ -1,10 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityRuntimeServices = UnityScript.Lang.UnityRuntimeServices;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]

@@ -1,8 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityRuntimeServices = UnityScript.Lang.UnityRuntimeServices;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]

@@ -1,5 +1,5 @@
-// Plain stand-in for the UnityScript and Boo runtime, not the real one: the dynamic Array that
-// DestroyObjectInZone uses, and the namespaces that the scripts' using directives name.
+// Plain stand-in for the UnityScript runtime, not the real one: the dynamic Array that
+// DestroyObjectInZone uses.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -29,16 +29,4 @@ namespace UnityScript.Lang
 			}
 		}
 	}
-
-	public static class UnityRuntimeServices
-	{
-	}
-}
-
-namespace Boo.Lang
-{
-}
-
-namespace Boo.Lang.Runtime
-{
 }
