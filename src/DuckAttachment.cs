@@ -50,8 +50,4 @@ public class DuckAttachment : MonoBehaviour
 			Debug.Log("adding forces");
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -43,8 +43,4 @@ public class HealthBar : MonoBehaviour
 		GUI.EndGroup();
 		GUI.EndGroup();
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

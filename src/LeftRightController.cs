@@ -67,8 +67,4 @@ public class LeftRightController : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

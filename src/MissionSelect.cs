@@ -77,10 +77,6 @@ public class MissionSelect : MonoBehaviour
 		// inside.
 		if (boring && inUse) GUI.Box(new Rect((float) (Screen.width / 2 - 3 * buttonWidth / 2), (float) (Screen.height / 2 - 3 * buttonHeight / 2 - 35), (float) (buttonWidth * 3), (float) (buttonHeight * 3)), nonMiniGameMessage);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }
 
 [Serializable]

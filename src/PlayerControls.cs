@@ -72,8 +72,4 @@ public class PlayerControls : MonoBehaviour
 			rigidbody2D.velocity = velocity;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -44,9 +44,4 @@ public class ScaleOverTime : MonoBehaviour
 			i = i - (finalScale - startScale.x) / (seconds / Time.deltaTime);
 		}
 	}
-	
-	public virtual void Main()
-	{
-		
-	}
 }

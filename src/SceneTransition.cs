@@ -132,9 +132,4 @@ public class SceneTransition : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-		
-	}
 }

@@ -16,9 +16,4 @@ public class ScoreBoardAttach : MonoBehaviour
 	{
 		
 	}
-	
-	public virtual void Main()
-	{
-		
-	}
 }

@@ -24,9 +24,4 @@ public class ScoreTriggerBath : MonoBehaviour
 			timer = Time.time;
 		}
 	}
-	
-	public virtual void Main()
-	{
-		
-	}
 }

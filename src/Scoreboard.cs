@@ -33,8 +33,4 @@ public class Scoreboard : MonoBehaviour
 	public virtual void updateText()
 	{ textMesh.text = "Score: " +  score;
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -33,8 +33,4 @@ public class TakeDamage : MonoBehaviour
 			(sceneTransition.GetComponent(typeof(SceneTransition)) as SceneTransition).TransferOut();
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -11,8 +11,4 @@ public class TouchTransferOut : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{(sceneTransition.GetComponent(typeof(SceneTransition)) as SceneTransition).TransferOut(); }
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -33,9 +33,4 @@ public class WackAMoleTrigger : MonoBehaviour
 			(clock.GetComponent(typeof(CountDown)) as CountDown).increaseTimer(timerIncrease);
 		}
 	}
-	
-	public virtual void Main()
-	{
-		
-	}
 }
