@@ -15,15 +15,13 @@ public class CylinderCollisionBehavior : MonoBehaviour {
 	/// </summary>
 	public virtual void Update () {
 		if ((mole.gameObject.GetComponent(typeof(MoleBehavior)) as MoleBehavior).isUp == true) {
-			int down2 = -4; 
 			Vector3 position = this.transform.localPosition;
-			position.y = down2;
+			position.y = -4;
 			this.transform.localPosition = position;	
 		}
 		else {		
-			int up = 3;
 			Vector3 position = this.transform.localPosition;
-			position.y = up;
+			position.y = 3;
 			this.transform.localPosition = position;
 		}
 	}

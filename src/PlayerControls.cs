@@ -20,7 +20,7 @@ public class PlayerControls : MonoBehaviour
 	
 	public KeyCode moveRight2;
 	
-	public float speed = (float) 10;
+	public float speed = 10;
 	
 	/// <summary>
 	/// Each axis is set every frame, so with no key held the body stops on that axis at once.
@@ -30,45 +30,38 @@ public class PlayerControls : MonoBehaviour
 		// Up wins over down, and left over right, when both are held.
 		if (Input.GetKey(moveUp) || Input.GetKey(moveUp2))
 		{
-			float y = speed;
 			Vector2 velocity = rigidbody2D.velocity;
-			velocity.y = y;
+			velocity.y = speed;
 			rigidbody2D.velocity = velocity;
 		}
 		else if (Input.GetKey(moveDown) || Input.GetKey(moveDown2))
 		{
-			float y = (float) -1 * speed;
 			Vector2 velocity = rigidbody2D.velocity;
-			velocity.y = y;
+			velocity.y = -speed;
 			rigidbody2D.velocity = velocity;
 		}
 		else
 		{
-			// The int 0 is widened to float when assigned.
-			int y = (int) 0;
 			Vector2 velocity = rigidbody2D.velocity;
-			velocity.y = y;
+			velocity.y = 0;
 			rigidbody2D.velocity = velocity;
 		}
 		if (Input.GetKey(moveLeft) || Input.GetKey(moveLeft2))
 		{
-			float x = (float) -1 * speed;
 			Vector2 velocity = rigidbody2D.velocity;
-			velocity.x = x;
+			velocity.x = -speed;
 			rigidbody2D.velocity = velocity;
 		}
 		else if (Input.GetKey(moveRight) || Input.GetKey(moveRight2))
 		{
-			float x = speed;
 			Vector2 velocity = rigidbody2D.velocity;
-			velocity.x = x;
+			velocity.x = speed;
 			rigidbody2D.velocity = velocity;
 		}
 		else
 		{
-			int x = (int) 0;
 			Vector2 velocity = rigidbody2D.velocity;
-			velocity.x = x;
+			velocity.x = 0;
 			rigidbody2D.velocity = velocity;
 		}
 	}
