@@ -6,15 +6,15 @@ public class DuckAttachment : MonoBehaviour
 {
 	public GameObject attachToObject;
 	
-	public float springStrength = (float) 0;
+	public float springStrength = 0;
 	
-	public float waterHeight = (float) 0;
+	public float waterHeight = 0;
 	
-	public float forcePercentChance = (float) 10;
+	public float forcePercentChance = 10;
 	
 	public float forceXZMod = 0.1f;
 	
-	public float forceYMod = (float) 5;
+	public float forceYMod = 5;
 	
 	public float dampening = 5.0f;
 
@@ -27,7 +27,7 @@ public class DuckAttachment : MonoBehaviour
 			gameObject.SetActive(false);
 		}
 		// The duck starts one unit above the water height.
-		float startHeight = waterHeight + (float) 1;
+		float startHeight = waterHeight + 1;
 		Vector3 position = transform.position;
 		position.y = startHeight;
 		transform.position = position;

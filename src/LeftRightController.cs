@@ -4,11 +4,11 @@ using UnityEngine;
 [Serializable]
 public class LeftRightController : MonoBehaviour
 {
-	public float moveSpeed = (float) 1;
+	public float moveSpeed = 1;
 	
 	public float decayFactor = 0.9f;
 	
-	private float xSpeed = (float) 0;
+	private float xSpeed = 0;
 	
 	private int acceleration = 0;
 

@@ -43,7 +43,7 @@ public class MissionSelect : MonoBehaviour
 		if (inUse && !(used))
 		{
 			// The top button sits 35 px above centre and the bottom one 10 px below it.
-			if (GUI.Button(new Rect((float) (Screen.width / 2 - buttonWidth / 2), (float) (Screen.height / 2 - buttonHeight / 2 - 35), (float) buttonWidth, (float) buttonHeight), button1Text))
+			if (GUI.Button(new Rect(Screen.width / 2 - buttonWidth / 2, Screen.height / 2 - buttonHeight / 2 - 35, buttonWidth, buttonHeight), button1Text))
 			{
 				// Only the button matching hotButton starts the transition; the other sets boring
 				// and shows the message.
@@ -61,7 +61,7 @@ public class MissionSelect : MonoBehaviour
 				used = true;
 			}
 			
-			if (GUI.Button(new Rect((float) (Screen.width / 2 - buttonWidth / 2), (float) (Screen.height / 2 - buttonHeight / 2 + 10), (float) buttonWidth, (float) buttonHeight), button2Text))
+			if (GUI.Button(new Rect(Screen.width / 2 - buttonWidth / 2, Screen.height / 2 - buttonHeight / 2 + 10, buttonWidth, buttonHeight), button2Text))
 			{
 				if (hotButton == minigameButtonID.bottom) ((SceneTransition) sceneTransition.GetComponent(typeof(SceneTransition))).TransferIn(); else
 				{
@@ -75,7 +75,7 @@ public class MissionSelect : MonoBehaviour
 		
 		// The message box is three buttons wide and high, and shows only while the collider stays
 		// inside.
-		if (boring && inUse) GUI.Box(new Rect((float) (Screen.width / 2 - 3 * buttonWidth / 2), (float) (Screen.height / 2 - 3 * buttonHeight / 2 - 35), (float) (buttonWidth * 3), (float) (buttonHeight * 3)), nonMiniGameMessage);
+		if (boring && inUse) GUI.Box(new Rect(Screen.width / 2 - 3 * buttonWidth / 2, Screen.height / 2 - 3 * buttonHeight / 2 - 35, buttonWidth * 3, buttonHeight * 3), nonMiniGameMessage);
 	}
 }
 

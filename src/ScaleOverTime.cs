@@ -5,9 +5,9 @@ using UnityEngine;
 [Serializable]
 public class ScaleOverTime : MonoBehaviour
 {
-	public float seconds = (float) 10;
+	public float seconds = 10;
 	
-	public float finalScale = (float) 5;
+	public float finalScale = 5;
 	
 	public Vector3 startScale;
 	

@@ -11,7 +11,7 @@ public class ScoreTriggerBath : MonoBehaviour
 	public GameObject Player;
 
 	public bool timed = false;
-	private float timer = (float) 0;
+	private float timer = 0;
 
 	public virtual void Update()
 	{

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Scoreboard : MonoBehaviour
 {
-	public int score = (int) 0;
+	public int score = 0;
 	
 	public TextMesh textMesh;
 	

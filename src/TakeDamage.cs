@@ -10,7 +10,7 @@ public class TakeDamage : MonoBehaviour
 	
 	public GameObject scoreSender;
 	
-	public float damage = (float) 5;
+	public float damage = 5;
 	
 	/// <summary>
 	/// Only colliders carrying a Movement component cause damage.
