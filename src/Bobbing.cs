@@ -28,10 +28,10 @@ public class Bobbing : MonoBehaviour {
 		
 		GameObject bouyancyAnchor;
 		bouyancyAnchor = (GameObject)Instantiate(anchorPrefab, transform.position, Quaternion.identity);
-		SpringJoint sjThing;
-		sjThing = (SpringJoint)gameObject.AddComponent(typeof(SpringJoint));
-		sjThing.connectedBody = bouyancyAnchor.rigidbody;
-		sjThing.spring = 4.0F;
+		SpringJoint spring;
+		spring = (SpringJoint)gameObject.AddComponent(typeof(SpringJoint));
+		spring.connectedBody = bouyancyAnchor.rigidbody;
+		spring.spring = 4.0F;
 		bouyancyAnchor.transform.parent = transform;
 	}
 	

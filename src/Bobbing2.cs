@@ -28,10 +28,10 @@ public class Bobbing2 : MonoBehaviour {
 		
 		GameObject bouyancyAnchor;
 		bouyancyAnchor = (GameObject)Instantiate(anchorPrefab, transform.position, Quaternion.identity);
-		SpringJoint sjThing;
-		sjThing = (SpringJoint)gameObject.AddComponent(typeof(SpringJoint));
-		sjThing.connectedBody = bouyancyAnchor.rigidbody;
-		sjThing.spring = 4.0F;
+		SpringJoint spring;
+		spring = (SpringJoint)gameObject.AddComponent(typeof(SpringJoint));
+		spring.connectedBody = bouyancyAnchor.rigidbody;
+		spring.spring = 4.0F;
 		// The anchor is parented after the joint is connected, so it spawns at the raised
 		// position.
 		bouyancyAnchor.transform.parent = transform;
